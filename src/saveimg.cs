@@ -136,14 +136,12 @@ namespace dradaria
 		{
 			// The source file stays locked until Img is disposed, so SavePath must differ from
 			// ImgPath. Graphics.FromImage throws for indexed-pixel images.
-			Image Img = Image.FromFile(_ImgPath);
-			Brush br;
+			using Image Img = Image.FromFile(_ImgPath);
 			// The size is in points, not pixels, so the text's pixel height depends on resolution.
-			Font ft = new Font(_Font,_fontsize);
+			using Font ft = new Font(_Font,_fontsize);
 			//相片上画笔填充的颜色为灰色,也可以是其他的颜色.
-			br = new SolidBrush(Color.Gray);
-            Graphics g;
-            g = Graphics.FromImage(Img);
+			using Brush br = new SolidBrush(Color.Gray);
+            using Graphics g = Graphics.FromImage(Img);
 			g.DrawImage(Img, 0, 0, Img.Width, Img.Height); //画原始相片
 			g.DrawString(_Text,ft,br,_Left,_Top); //画水印
 			
