@@ -154,10 +154,6 @@ namespace dradaria
 			{
 				Img.Save(_SavePath, ImageFormat.Jpeg);
 			}
-			
-			// g is disposed before Img because it draws onto that image.
-			g.Dispose();
-			Img.Dispose();
 		}
 	}
 }
